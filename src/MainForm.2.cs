@@ -513,7 +513,7 @@ namespace RLC_Configurator
                     serial1.Open();
 
                 // Stale bytes are discarded so the first frame read belongs to this request.
-                serial1.ReadExisting();
+                serial1.DiscardInBuffer();
                 serial1.Write(buf, 0, buf.Length);
 
                 if (checkBoxComPortLogEnable.Checked)

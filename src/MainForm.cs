@@ -49,6 +49,7 @@ namespace RLC_Configurator
         readonly private byte[] MAGIC = { 0xCB, 0xCE };
         readonly private byte[] SOP = { 0xCB, 0xCE };
         readonly private byte[] CRLF = { (byte)13, (byte)10 };
+        private const int RX_BUF_LEN = 256;
 
         readonly private byte Q_UART_RLC_SET_CONFIG_MODE = 9;
         readonly private byte Q_UART_RLC_CLR_CONFIG_MODE = 10;

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RLC_Configurator;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RLC_Configurator.Tests
+{
+    // A MainForm as Program makes it, shown, with the controller stand-in on its own pty link.
+    public sealed class Rig : IDisposable
+    {
+        public const string Link = "/dev/ttyUSB9";
+        public readonly MainForm Form;
+        public readonly List<string> Boxes = new List<string>();
+        public DialogResult Answer = DialogResult.Yes;
+        Process device;
+        readonly List<string> deviceLines = new List<string>();
+        readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer();
+
+        public Rig(int detectors = -1)
+        {
+            if (detectors >= 0)
+                StartDevice(detectors);
+            Form = new MainForm();
+            Form.Show();
+            Application.DoEvents();
+            boxCloser.Interval = 100;
+            boxCloser.Tick += (s, e) => CloseBoxes();
+            boxCloser.Start();
+            if (detectors >= 0)
+            {
+                var ports = (ToolStripComboBox)Item("toolStripComboBoxCOMPorts");
+                ports.Items.Add(Link);
+                ports.SelectedItem = Link;
+            }
+        }
+
+        void StartDevice(int detectors)
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            var psi = new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(dir, "RlcDevice.exe") + "\" " + Link + " " + detectors)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            device = Process.Start(psi);
+            device.OutputDataReceived += (s, e) => { if (e.Data != null) lock (deviceLines) deviceLines.Add(e.Data); };
+            device.BeginOutputReadLine();
+            WaitFor(() => DeviceLines.Count > 0 || device.HasExited, 10000);
+            if (device.HasExited) throw new Exception(device.StandardError.ReadToEnd());
+        }
+
+        public List<string> DeviceLines { get { lock (deviceLines) return deviceLines.ToList(); } }
+
+        void CloseBoxes()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null)
+                    continue;
+                Boxes.Add((string)text.GetValue(f));
+                f.DialogResult = Answer;
+            }
+        }
+
+        public T Get<T>(string name) where T : Control
+        {
+            return (T)Form.Controls.Find(name, true).Single();
+        }
+
+        public ToolStripItem Item(string name)
+        {
+            foreach (var strip in new[] { "menuStrip1", "toolStrip1", "statusStrip1", "toolSniffer" }.Select(n => Get<ToolStrip>(n))
+                .Concat(new[] { Get<DataGridView>("gridDetectors").ContextMenuStrip }))
+            {
+                var found = strip.Items.Find(name, true);
+                if (found.Length > 0)
+                    return found[0];
+            }
+            throw new ArgumentException(name);
+        }
+
+        public void Tab(string page)
+        {
+            Get<TabControl>("tabControlMain").SelectedTab = Get<TabPage>(page);
+            Application.DoEvents();
+        }
+
+        public void Click(string button)
+        {
+            Get<Button>(button).PerformClick();
+            Application.DoEvents();
+        }
+
+        public void Menu(string item)
+        {
+            Item(item).PerformClick();
+            Application.DoEvents();
+        }
+
+        public string Cell(string grid, string column, int row)
+        {
+            var value = Get<DataGridView>(grid)[column, row].Value;
+            return value == null ? "" : value.ToString();
+        }
+
+        public void Select(params int[] rows)
+        {
+            var grid = Get<DataGridView>("gridDetectors");
+            grid.ClearSelection();
+            foreach (int r in rows)
+                grid.Rows[r].Selected = true;
+        }
+
+        public static void WaitFor(Func<bool> done, int ms)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            boxCloser.Stop();
+            Form.Dispose();
+            if (device != null)
+            {
+                device.Kill();
+                device.WaitForExit();
+            }
+        }
+    }
+}
