@@ -122,11 +122,13 @@ namespace RLC_Configurator
 
       private void writeAllToRLCMenuItem_Click(object sender, EventArgs e)
       {
-
+         buttonRLC_Write_Click(null, null);
+         buttonDetWrite_Click(null, null);
       }
 
       private void readAllDetectorsFromRLCMenuItem_Click(object sender, EventArgs e)
       {
+         buttonDetRead_Click(null, null);
          writeAllDetectorsToRLCMenuItem.Enabled = true;
       }
 

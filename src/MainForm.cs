@@ -614,19 +614,27 @@ namespace RLC_Configurator
 
         private void buttonGridClear_Click(object sender, EventArgs e)
         {
-
+            CountersClear();
         }
         
         private void ExportToExcel()
         {
-            string path = System.Environment.CurrentDirectory + "MyExport";
+            string path = System.IO.Path.Combine(System.Environment.CurrentDirectory, "MyExport");
             Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application() { Visible = true };
             excel.Workbooks.Add();
             dynamic activeWorksheetDynamic = excel.ActiveSheet;
             var activeWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)activeWorksheetDynamic;
 
-            
+            for (int j = 0; j < gridCounters.Columns.Count; j++)
+            {
+                activeWorksheet.Cells[1, j + 1] = gridCounters.Columns[j].HeaderText;
+                for (int i = 0; i < gridCounters.Rows.Count; i++)
+                {
+                    activeWorksheet.Cells[i + 2, j + 1] = gridCounters[j, i].Value;
+                }
+            }
             activeWorksheet.Columns.AutoFit();
+            activeWorksheet.SaveAs(path);
             excel.Quit();
 
         }

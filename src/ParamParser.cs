@@ -55,7 +55,7 @@ namespace RLC_Configurator
 			rlc.SW_Version = (UInt16)_u32;
 			_u32 = (UInt32)(buf[9] + (buf[10] << 8));
 			rlc.HW_Version = (UInt16)_u32;
-			DateTime dt = new DateTime(buf[13], buf[12], buf[11]);
+			DateTime dt = new DateTime(2000 + buf[13], buf[12], buf[11]);
 			rlc.DateProd = dt;
 			string devName = Encoding.ASCII.GetString(buf, 14, 16);
 			rlc.DevName = devName;

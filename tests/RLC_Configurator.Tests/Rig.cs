@@ -19,6 +19,7 @@ namespace RLC_Configurator.Tests
         public readonly MainForm Form;
         public readonly List<string> Boxes = new List<string>();
         public DialogResult Answer = DialogResult.Yes;
+        public string FilePath;
         Process device;
         readonly List<string> deviceLines = new List<string>();
         readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer();
@@ -63,12 +64,32 @@ namespace RLC_Configurator.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (owner != null && FilePath != null)
+                {
+                    var dialog = (FileDialog)owner.GetValue(f);
+                    Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    ((ComboBox)field("fileNameComboBox")).Text = FilePath;
+                    ((Button)field("openSaveButton")).PerformClick();
+                    continue;
+                }
                 var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text == null)
                     continue;
                 Boxes.Add((string)text.GetValue(f));
                 f.DialogResult = Answer;
             }
+        }
+
+        public bool DeviceSaid(string line)
+        {
+            WaitFor(() => DeviceLines.Contains(line), 3000);
+            return DeviceLines.Contains(line);
+        }
+
+        public static void Key(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
         public T Get<T>(string name) where T : Control
@@ -78,14 +99,20 @@ namespace RLC_Configurator.Tests
 
         public ToolStripItem Item(string name)
         {
-            foreach (var strip in new[] { "menuStrip1", "toolStrip1", "statusStrip1", "toolSniffer" }.Select(n => Get<ToolStrip>(n))
-                .Concat(new[] { Get<DataGridView>("gridDetectors").ContextMenuStrip }))
+            var strips = new[] { "menuStrip1", "toolStrip1", "statusStrip1", "toolSniffer" }.Select(n => Get<ToolStrip>(n).Items)
+                .Concat(new[] { Get<DataGridView>("gridDetectors").ContextMenuStrip.Items });
+            return strips.Select(items => Find(items, name)).First(i => i != null);
+        }
+
+        static ToolStripItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
             {
-                var found = strip.Items.Find(name, true);
-                if (found.Length > 0)
-                    return found[0];
+                var found = item.Name == name ? item : item is ToolStripMenuItem ? Find(((ToolStripMenuItem)item).DropDownItems, name) : null;
+                if (found != null)
+                    return found;
             }
-            throw new ArgumentException(name);
+            return null;
         }
 
         public void Tab(string page)
