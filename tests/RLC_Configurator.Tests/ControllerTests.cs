@@ -90,6 +90,21 @@ namespace RLC_Configurator.Tests
         }
 
         [Fact]
+        public void ChangedChannelWithJoinedDetectorsWaitsBeforeWriting()
+        {
+            using (var rig = new Rig(2))
+            {
+                rig.Menu("readAllFromRLCMenuItem");
+                rig.Get<ComboBox>("combo_RFChannel").SelectedIndex = 3;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                rig.Click("buttonRLC_Write");
+                Assert.InRange(watch.ElapsedMilliseconds, 19000, 30000);
+                Assert.StartsWith("Частотний канал був змінений", rig.Boxes.Single());
+                Assert.True(rig.DeviceSaid("set parameters: NetID 0x1A2B3C4D, channel 3, address 1, loss time 300"));
+            }
+        }
+
+        [Fact]
         public void WriteAllFromTheMenuWritesControllerAndDetectors()
         {
             using (var rig = new Rig(4))
