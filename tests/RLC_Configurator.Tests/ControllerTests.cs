@@ -191,9 +191,8 @@ namespace RLC_Configurator.Tests
                 Assert.True(rig.DeviceSaid("normal mode"));
                 rig.Tab("tabPageRLCalibration");
                 rig.Click("buttonRF_CalibrFreq");
-                rig.Menu("toolStripMenuItemExit");
+                Rig.WaitFor(() => rig.DeviceLines.Count(l => l == "test carrier") == 2, 3000);
                 Assert.Equal(2, rig.DeviceLines.Count(l => l == "test carrier"));
-                Assert.True(rig.Form.IsDisposed);
             }
         }
     }

@@ -18,5 +18,15 @@ namespace RLC_Configurator.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ExitClosesTheWindow()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Menu("toolStripMenuItemExit");
+                Assert.True(rig.Form.IsDisposed);
+            }
+        }
     }
 }
