@@ -3,15 +3,12 @@ using System.Windows.Forms;
 
 namespace RLC_Configurator
 {
-    // The modal wait window: MainForm sets the labels and closes it when its countdown ends.
+    // The modal wait window: MainForm, which makes it, sets the labels and closes it when its countdown ends.
     public partial class FormWait : Form
     {
-        private MainForm mainForm;
-
         public FormWait(MainForm mainForm)
         {
             InitializeComponent();
-            this.mainForm = mainForm;
         }
     }
 }
