@@ -310,6 +310,8 @@ this.LossCounter = 0;
 
 			int i1 = this.CurLevel - this.NormLevel - this.DriftFactor;
 			int i2 = this.FireLevel - this.NormLevel;
+			if(i2 == 0)
+				return "";
 			return (i1 * 100 / i2).ToString();
 		}
 
@@ -322,6 +324,9 @@ this.LossCounter = 0;
 
 			if(this.DriftFactor < 0)
 				return "0";
+
+			if(this.DriftLevel == this.NormLevel)
+				return "";
 
 			return (this.DriftFactor * 100 / (this.DriftLevel - this.NormLevel)).ToString();
 		}

@@ -33,6 +33,8 @@ namespace RLC_Configurator
             byte b;
 
             bool f_start = false;
+            // Set while the byte before is the first copy of a doubled SOP value.
+            bool f_esc = false;
 
             try
                 {
@@ -59,6 +61,7 @@ namespace RLC_Configurator
                                 {
                                 data_len = b;
                                 f_start = true;
+                                f_esc = false;
                                 rx_buf_len = 0;
                                 // Retaken here so the log shows when the frame header arrived, not
                                 // when reading began.
@@ -75,21 +78,27 @@ namespace RLC_Configurator
                         {
                         // Inside a frame every SOP[0] or SOP[1] data byte arrives twice. The first
                         // copy is dropped, and the second is stored because the byte before it
-                        // matches.
+                        // is a first copy of the same value.
                         if (b == SOP[0])
                             {
-                            if (asinc_buff[asinc_ind - 2] == SOP[0])
+                            if (f_esc && asinc_buff[asinc_ind - 2] == SOP[0])
                                 {
                                 rx_buf[rx_buf_len++] = b;
+                                f_esc = false;
+                                }
+                            else
+                                {
+                                f_esc = true;
                                 }
                             }
                         else if (b == SOP[1])
                             {
-                            if (asinc_buff[asinc_ind - 2] == SOP[1])
+                            if (f_esc && asinc_buff[asinc_ind - 2] == SOP[1])
                                 {
                                 rx_buf[rx_buf_len++] = b;
+                                f_esc = false;
                                 }
-                            else if (asinc_buff[asinc_ind - 2] == SOP[0])
+                            else if (f_esc && asinc_buff[asinc_ind - 2] == SOP[0])
                                 {
                                 // Packet received completedaly
                                 f_start = false;
@@ -99,6 +108,10 @@ namespace RLC_Configurator
                                 asinc_buff[0] = SOP[0];
                                 asinc_buff[1] = SOP[1];
                                 asinc_ind = 2;
+                                }
+                            else
+                                {
+                                f_esc = true;
                                 }
                             }
                         else
@@ -143,12 +156,8 @@ namespace RLC_Configurator
             catch
                 {
                 // A read timeout (each ReadByte waits up to serial1.ReadTimeout) or a port error
-                // lands here. The raw receive buffer is returned as is, all 256 bytes with any
-                // header, not a payload. It is null only when nothing was held.
-                if (asinc_ind == 0)
-                    asinc_buff = null;
-
-                return asinc_buff;
+                // lands here. No whole frame arrived, so there is no reply.
+                return null;
                 }
 
             return ret_buff;
@@ -192,6 +201,7 @@ namespace RLC_Configurator
                                 {
                                 data_len = b;
                                 f_start = true;
+                                f_esc = false;
                                 payload_ind = 0;
                                 GetTime = DateTime.Now;
                                 }
@@ -206,24 +216,34 @@ namespace RLC_Configurator
                         {
                         if (b == SOP[0])
                             {
-                            if (rx[ind - 2] == SOP[0])
+                            if (f_esc && rx[ind - 2] == SOP[0])
                                 {
                                 payload[payload_ind++] = b;
+                                f_esc = false;
+                                }
+                            else
+                                {
+                                f_esc = true;
                                 }
                             }
                         else if (b == SOP[1])
                             {
-                            if (rx[ind - 2] == SOP[1])
+                            if (f_esc && rx[ind - 2] == SOP[1])
                                 {
                                 payload[payload_ind++] = b;
+                                f_esc = false;
                                 }
-                            else if (rx[ind - 2] == SOP[0])
+                            else if (f_esc && rx[ind - 2] == SOP[0])
                                 {
                                 // Packet received completedaly
                                 f_start = false;
                                 rx[0] = SOP[0];
                                 rx[1] = SOP[1];
                                 ind = 2;
+                                }
+                            else
+                                {
+                                f_esc = true;
                                 }
                             }
                         else
@@ -560,8 +580,8 @@ namespace RLC_Configurator
 
         int RLC_DescParseAndShow(byte[] data)
             {
-            // Replies echo the request code with bit 7 set. On a mismatch status 1 is returned,
-            // but the data is still parsed and shown.
+            // Replies echo the request code with bit 7 set. On a mismatch status 1 is returned
+            // and the data is not parsed.
             int status = 0;
             // Check the first byte
             if (data[0] != (Q_UART_GET_DESC | 0x80))
@@ -570,11 +590,13 @@ namespace RLC_Configurator
 
                 MessageBox.Show("Помилка у відповіді від пристрою!",
                     "Помилка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return status;
                 }
 
 
             ParamParser par = new ParamParser();
-            par.Parse(data, rlc);
+            if (par.Parse(data, rlc) != 0)
+                throw new Exception("Помилка читання параметрів RL.");
 
             RLC_Refresh();
             return status;
@@ -883,32 +905,31 @@ namespace RLC_Configurator
             buf[pos++] = (byte)(rlc.NetID >> 24);
 
 
-            // With no selection the byte is skipped, and every later field moves one position
-            // earlier.
+            // With no selection the byte keeps the value last read, so every later field stays
+            // in place.
             if (combo_RFChannel.SelectedIndex >= 0)
                 {
-                buf[pos++] = (byte)(combo_RFChannel.SelectedIndex);
                 if (rlc.rf_Channel != combo_RFChannel.SelectedIndex)
                     {
                     fRF_ChannelWasChanged = true;
                     }
                 rlc.rf_Channel = (byte)combo_RFChannel.SelectedIndex;
                 }
+            buf[pos++] = rlc.rf_Channel;
 
             if (combo_ChMode.SelectedIndex >= 0)
                 {
-                buf[pos++] = (byte)(combo_ChMode.SelectedIndex);
                 rlc.ChType = (byte)combo_ChMode.SelectedIndex;
                 }
+            buf[pos++] = rlc.ChType;
 
 
-            // Parsed as 16-bit, then cut to a byte: 300 becomes 44, and above 65535 throws
-            // OverflowException.
-            rlc.rf_Addr = (byte)Convert.ToUInt16(text_Addr.Text);
+            // Parsed as a byte: above 255 throws OverflowException.
+            rlc.rf_Addr = Convert.ToByte(text_Addr.Text);
             buf[pos++] = rlc.rf_Addr;
 
 
-            rlc.EndP_AddrOffset = (byte)Convert.ToUInt16(text_EndPAddrOffset.Text);
+            rlc.EndP_AddrOffset = Convert.ToByte(text_EndPAddrOffset.Text);
             buf[pos++] = rlc.EndP_AddrOffset;
 
 
@@ -977,11 +998,10 @@ namespace RLC_Configurator
 
             // Object name
             string objname = "";
-            if (text_ObjectName.Text.Length > RLC_class.NAME_LEN)
+            if (text_ObjectName.Text.Length >= RLC_class.NAME_LEN)
                 {
-                // Over-long names keep NAME_LEN-1 characters so a zero byte ends the field. A name
-                // of exactly NAME_LEN characters fills the field with no zero. Windows-1251 gives
-                // one byte per character.
+                // Names of NAME_LEN or more characters keep NAME_LEN-1 so a zero byte ends the
+                // field. Windows-1251 gives one byte per character.
                 objname = text_ObjectName.Text.Substring(0, (RLC_class.NAME_LEN - 1));
                 
                 }

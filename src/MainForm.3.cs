@@ -23,6 +23,8 @@ namespace RLC_Configurator
             {
                 row = gridDetectors.Rows[i];
                 row_2 = gridEndp.Rows[i];
+                // The image the row showed until now is released before a new one is set.
+                (row.Cells["detIcon"].Value as IDisposable)?.Dispose();
 
                 // Type > 0 marks an occupied slot. A zero Type blanks the row in both grids.
                 if (rlc.Detectors[i].Type > 0)
@@ -122,12 +124,16 @@ namespace RLC_Configurator
                     row_2.Cells["endpNormLevel"].Value = ("");
                     row_2.Cells["endpFireLevel"].Value = ("");
                     row_2.Cells["endpDriftLevel"].Value = ("");
+                    row_2.Cells["endpCurLevel"].Value = ("");
                     row_2.Cells["endpDriftFactor"].Value = ("");
                     row_2.Cells["endpVbat"].Value = ("");
                     row_2.Cells["endpRbat"].Value = ("");
 
                     row.Cells["detRSSIFromRL"].Value = ("");
                     row.Cells["detRSSIToRL"].Value = ("");
+                    row.Cells["detLossCounter"].Value = ("");
+                    row.Cells["detRFQuality"].Value = ("");
+                    row.Cells["detRFQuality"].Style.BackColor = row.Cells["detRSSIToRL"].Style.BackColor;
                 }
             }
         }
@@ -294,8 +300,8 @@ namespace RLC_Configurator
                 timeBackward = 20; /* default pause 20sec*/
                 timerBack.Enabled = true;
                 MessageBox.Show("Частотний канал був змінений при наявності приєднаних сповіщувачів.\r\n Для синхронізації потрібно витримати паузу 20 сек до наступної операції", "УВАГА!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                formWait.ShowDialog();
                 formWait.labelSec.Text = timeBackward.ToString() + "sec";
+                formWait.ShowDialog();
             }
 
             // Byte 0 of the prepared buffer is overwritten with the command code. The rest is sent
@@ -376,9 +382,16 @@ namespace RLC_Configurator
                     return;
                 }
 
-                UInt16 new_value = CalculateNewFreq();
+                try
+                {
+                    UInt16 new_value = CalculateNewFreq();
 
-                textBoxFreq_New.Text = ("0x" + new_value.ToString("X4"));
+                    textBoxFreq_New.Text = ("0x" + new_value.ToString("X4"));
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Помилка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -401,8 +414,16 @@ namespace RLC_Configurator
             }
 
             // Convert.ToUInt16 with base 16 accepts the "0x" prefix. Text that is not hex, or is
-            // above 0xFFFF, throws.
-            new_freq = Convert.ToUInt16(textBoxFreq_New.Text, 16);
+            // above 0xFFFF, is reported and nothing is sent.
+            try
+            {
+                new_freq = Convert.ToUInt16(textBoxFreq_New.Text, 16);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Помилка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             bytes_to_sending[0] = Q_UART_RLC_RF_CALIBR_SET;
             // The word is sent low byte first, so 0x8293 goes out as 0x93, 0x82.
@@ -451,15 +472,25 @@ namespace RLC_Configurator
                 bytes_received = RLC_SendPacket(bytes_to_sending, true, 200);
                 if (bytes_received != null)
                 {
-                    // Any non-zero status leaves logging off and unticks the button.
-                    if (bytes_received[1] != 0)
+                    // A reply without a status, or any non-zero status, leaves logging off and
+                    // unticks the button.
+                    if (bytes_received.Length < 2 || bytes_received[1] != 0)
                     {
                         ButtonSniffOn.Checked = false;
                         return;
                     }
 
                     // serial1 is opened only after the station accepts logging.
-                    serial1.Open();
+                    try
+                    {
+                        serial1.Open();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Помилка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        ButtonSniffOn.Checked = false;
+                        return;
+                    }
                     timer1.Enabled = true;
                     toolSniffer.BackColor = Color.YellowGreen;
                 }
@@ -480,7 +511,7 @@ namespace RLC_Configurator
                 bytes_received = RLC_SendPacket(bytes_to_sending, true, 200);
                 if (bytes_received != null)
                 {
-                    Byte status = bytes_received[1];
+                    Byte status = (bytes_received.Length > 1) ? bytes_received[1] : (Byte)1;
                 }
                 else
                 {
@@ -604,8 +635,8 @@ namespace RLC_Configurator
                 /* Send params of the changed detectors only */
                 for (int i = 0; i < DETECTORS_MAX; i++)
                 {
-                    // Only slots flagged fChanged are sent. The flag is cleared once any reply
-                    // arrives.
+                    // Only slots flagged fChanged are sent. The flag is cleared once the station
+                    // accepts the write with status 0.
                     if (rlc.Detectors[i].fChanged)
                     {
                         bytes_to_sending = Det_N_PrepareParamsToSend(i);
@@ -613,6 +644,10 @@ namespace RLC_Configurator
 
                         if (bytes_received != null)
                         {
+                            if ((bytes_received[0] != (Q_UART_SET_DET_N | 0x80)) || (bytes_received.Length < 2) || (bytes_received[1] != 0))
+                            {
+                                throw new Exception("Помилка запису сповіщувачів в RLC #003. RL не прийняв параметри сповіщувача №" + (i + 1).ToString());
+                            }
                             rlc.Detectors[i].fChanged = false;
                         }
                         else
@@ -669,8 +704,8 @@ namespace RLC_Configurator
         private int SendSimpleCommandToRLC(byte[] command, bool fShowTips)
         {
             // Returns the seconds the station reports it needs to pass the command on, read from
-            // reply byte 2. A missing or rejected reply returns 0, so callers then start a
-            // zero-second wait.
+            // reply byte 2, or 0 for a two-byte reply. A missing or rejected reply returns 0, so
+            // callers then start a zero-second wait.
             int timeout = -1;
             byte[] bytes_received;
 
@@ -696,7 +731,7 @@ namespace RLC_Configurator
                 return 0;
             }
 
-            timeout = bytes_received[2];
+            timeout = (bytes_received.Length > 2) ? bytes_received[2] : 0;
 
             // The tip appears only for waits longer than 4 s and only when fShowTips is set. Every
             // caller shown passes false.
@@ -981,8 +1016,10 @@ namespace RLC_Configurator
                     {
                         throw new Exception("Помилка при виконанні команди. Відповідь від RL не відповідає формату.");
                     }
-                    // Reply byte 2 replaces the default with the wait time the station reports.
-                    timeout = bytes_received[2];
+                    // Reply byte 2, where present, replaces the default with the wait time the
+                    // station reports.
+                    if (bytes_received.Length > 2)
+                        timeout = bytes_received[2];
                     // Status 0 and status 2 both start the wait, and 2 adds a note that the
                     // station is not synchronized with every detector. Status 1 and every other
                     // value are errors.

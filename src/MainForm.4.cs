@@ -78,9 +78,9 @@ namespace RLC_Configurator
       private void timerBack_Tick(object sender, EventArgs e)
       {
          // Each tick counts down one unit, and the label shows the remainder in seconds. At zero
-         // the timer stops and the window closes.
+         // or below (a zero-second wait) the timer stops and the window closes.
          timeBackward--;
-         if( timeBackward == 0)
+         if( timeBackward <= 0)
          {
             timerBack.Enabled = false;
             formWait.Close();

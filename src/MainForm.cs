@@ -135,6 +135,8 @@ namespace RLC_Configurator
         byte b;
 
         Boolean f_start = false;
+        // Set while the byte before is the first copy of a doubled SOP value.
+        Boolean f_esc = false;
 
         #region
 
@@ -421,6 +423,7 @@ namespace RLC_Configurator
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new RLC_BinBinder();
 
                 using (System.IO.Stream openFileStream = System.IO.File.OpenRead(openFileDialog1.FileName))
                 {
@@ -428,6 +431,21 @@ namespace RLC_Configurator
                 }
                 rlc.DetectorsClearVariables();
                 rlc.DetectorsClearState();
+            }
+        }
+
+        // A configuration file holds an RLC_class with its detectors and counters. Any other type
+        // the file names is refused before an object of it is made.
+        sealed class RLC_BinBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            static readonly Type[] types = { typeof(RLC_class), typeof(Detector_class), typeof(Counters_class), typeof(Detector_class[]), typeof(Counters_class[]) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in types)
+                    if (type.FullName == typeName && new System.Reflection.AssemblyName(assemblyName).Name == type.Assembly.GetName().Name)
+                        return type;
+                throw new System.Runtime.Serialization.SerializationException(typeName);
             }
         }
 

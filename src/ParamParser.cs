@@ -41,7 +41,8 @@ namespace RLC_Configurator
 			UInt32 _u32;
 
 			res = 0;
-			if (len < 2)
+			// 72 bytes, 74 with the loss time that versions above 0x6401 add
+			if (len < 72 || (len < 74 && (buf[7] + (buf[8] << 8)) > 0x6401))
 			{
 				// ошибка
 				return -1;
@@ -132,7 +133,8 @@ namespace RLC_Configurator
 			string tt1 = s.Substring(3, 2);
 			string tt2 = s.Substring(5, 2);
 			UInt16 _u16= Convert.ToUInt16(tt2);
-			if (Convert.ToUInt16(tt1) == 0 || _u16 == 0 || _u16 > 31) return rest;
+			UInt16 month = Convert.ToUInt16(tt1);
+			if (month == 0 || month > 12 || _u16 == 0 || _u16 > DateTime.DaysInMonth(2000 + Convert.ToInt16(tt0), month)) return rest;
 			string tt3 = "0";
 			string tt4 = "0";
 			string tt5 = "0";

@@ -77,6 +77,9 @@ namespace RlcDevice
                 DateProd = new DateTime(2024, 3, 15), Joined = DateTime.Now, Norm = 100, PreFire = 150, Fire = 200,
                 Drift = 130, State = STATE_NORM, Name = Name("Room " + n)
             };
+            // A manual call point (type 3) has no smoke chamber, so no levels.
+            if (slots[n].Type == 3)
+                slots[n].Norm = slots[n].PreFire = slots[n].Fire = slots[n].Drift = 0;
         }
 
         static void Main(string[] args)
@@ -238,10 +241,15 @@ namespace RlcDevice
                     {
                         if (p[2] == 0 || p[3] == 0)
                             slots[n] = null;
+                        else if (!Joined(n))
+                        {
+                            // A detector is joined by radio only; a write cannot put one in a free slot.
+                            Say("set detector " + n + ": not joined, refused");
+                            Send(reply, 2);
+                            return;
+                        }
                         else
                         {
-                            if (!Joined(n))
-                                Join(n);
                             Detector d = slots[n];
                             d.ConfStatus = p[2]; d.Type = p[3]; d.Version = p[4]; d.Group = p[24];
                             Array.Copy(p, 26, d.Name, 0, 16);
@@ -275,14 +283,19 @@ namespace RlcDevice
                     for (int i = 1; i <= DETECTORS_MAX; i++)
                         if (Joined(i) && (code == 33 || code == 34 || (i < p.Length && p[i] != 0)))
                         {
+                            byte before = slots[i].State;
                             if (code == 33 || code == 64)
                                 slots[i].State |= HIGHLIGHT;
                             else
                                 slots[i].State &= unchecked((byte)~HIGHLIGHT);
-                            lit++;
+                            if (slots[i].State != before)
+                                lit++;
                         }
                     Say((code == 33 || code == 64 ? "highlight on " : "highlight off ") + lit + " detectors");
-                    r.Add(0); r.Add(WAIT_SEC);
+                    // With no detector to change there is nothing to pass on, so no wait time follows.
+                    r.Add(0);
+                    if (lit > 0)
+                        r.Add(WAIT_SEC);
                     break;
                 case 35:
                 case 40:

@@ -86,6 +86,18 @@ namespace RLC_Configurator.Tests
                 Assert.Equal("Склад О", rig.Get<TextBox>("text_ObjectName").Text.TrimEnd('\0'));
                 Assert.True(rig.Get<CheckBox>("checkBoxRLFireRouting").Checked);
                 Assert.Equal("280", rig.Get<TextBox>("textEndp_LossDefTime").Text);
+
+                // Adjacent escaped bytes (К О Л О = CA CE CB CE) come back whole; with no channel
+                // or mode selected the later fields keep their places.
+                rig.Get<TextBox>("text_ObjectName").Text = "КОЛО ЛЛ";
+                rig.Get<ComboBox>("combo_RFChannel").SelectedIndex = -1;
+                rig.Get<ComboBox>("combo_ChMode").SelectedIndex = -1;
+                rig.Click("buttonRLC_Write");
+                rig.Click("buttonRLC_Read");
+                Assert.Single(rig.Boxes);
+                Assert.Equal("КОЛО ЛЛ", rig.Get<TextBox>("text_ObjectName").Text.TrimEnd('\0'));
+                Assert.Equal(1, rig.Get<ComboBox>("combo_RFChannel").SelectedIndex);
+                Assert.Equal("7", rig.Get<TextBox>("text_Addr").Text);
             }
         }
 
@@ -173,6 +185,15 @@ namespace RLC_Configurator.Tests
                 Rig.Key(kHz, Keys.Return);
                 Assert.Equal("0x8293", rig.Get<TextBox>("textBoxFreq_New").Text);
                 Assert.Equal(3, rig.Boxes.Count);
+
+                // An empty kHz box and a word that is not hex are reported, not thrown.
+                kHz.Text = "";
+                Rig.Key(kHz, Keys.Return);
+                rig.Get<TextBox>("textBoxFreq_New").Text = "0x82G3";
+                rig.Tab("tabPageRLCalibration");
+                rig.Click("buttonChangeFreqCalibr");
+                Assert.Equal(5, rig.Boxes.Count);
+                Assert.Equal("0x9000", rig.Get<TextBox>("text_Freq").Text);
             }
         }
 

@@ -138,6 +138,10 @@ namespace RLC_Configurator.Tests
                 Assert.Equal("Список приєднаних сповіщувачів пустий!", rig.Boxes.Single());
                 rig.Click("buttonDetRead");
 
+                // Nothing lit: the controller's reply carries no wait time.
+                rig.Click("buttonHideAllDet");
+                Assert.True(rig.DeviceSaid("highlight off 0 detectors"));
+
                 rig.Click("buttonShowAllDet");
                 rig.Click("buttonDetectorsLoadState");
                 Assert.Equal("Норма, включ. підсвітка", rig.Cell("gridDetectors", "detState", 0));
@@ -160,6 +164,8 @@ namespace RLC_Configurator.Tests
                 var grid = rig.Get<DataGridView>("gridDetectors");
                 rig.Click("buttonDetectorsLoadVars");
                 Assert.Equal(new[] { "8", "6" }, new[] { "detSmoke", "detDrift" }.Select(c => rig.Cell("gridDetectors", c, 0)));
+                // The manual detector has no smoke levels: no percentages.
+                Assert.Equal(new[] { "", "" }, new[] { "detSmoke", "detDrift" }.Select(c => rig.Cell("gridDetectors", c, 1)));
                 Assert.True(grid.Columns["detSmoke"].Visible);
                 Assert.False(grid.Columns["detRSSIFromRL"].Visible);
 
@@ -185,6 +191,13 @@ namespace RLC_Configurator.Tests
                 rig.Click("buttonDevelopLoadVarsEndP");
                 Assert.Equal(new[] { "100", "200", "110", "2.99", "0.71" }, new[] { "endpNormLevel", "endpFireLevel", "endpCurLevel", "endpVbat", "endpRbat" }.Select(c => rig.Cell("gridEndp", c, 0)));
                 Assert.Empty(rig.Boxes);
+
+                // A slot emptied since keeps none of its values.
+                rig.Tab("tabPageEndPs");
+                rig.Select(0);
+                rig.Click("buttonDetectorsDeleteSelected");
+                Assert.Equal(new[] { "", "", "" }, new[] { rig.Cell("gridDetectors", "detLossCounter", 0), rig.Cell("gridDetectors", "detRFQuality", 0), rig.Cell("gridEndp", "endpCurLevel", 0) });
+                Assert.Equal(grid["detRSSIToRL", 0].Style.BackColor, grid["detRFQuality", 0].Style.BackColor);
             }
         }
     }

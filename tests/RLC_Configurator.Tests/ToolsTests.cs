@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -93,7 +95,6 @@ namespace RLC_Configurator.Tests
                 rig.Item("writeAllToRLCMenuItem").Enabled = false;
                 rig.Item("writeAllDetectorsToRLCMenuItem").Enabled = false;
                 rig.Menu("loadAllRLCConfigDataFromFileMenuItem");
-                File.Delete(rig.FilePath);
 
                 Assert.Equal("Object 1", rig.Get<TextBox>("text_ObjectName").Text.TrimEnd('\0'));
                 Assert.Equal("0x1A2B3C4D", rig.Get<TextBox>("text_NetID").Text);
@@ -102,6 +103,21 @@ namespace RLC_Configurator.Tests
                 Assert.True(rig.Item("writeAllToRLCMenuItem").Enabled);
                 Assert.True(rig.Item("writeAllDetectorsToRLCMenuItem").Enabled);
                 Assert.Empty(rig.Boxes);
+
+                // A controller that no longer holds these detectors refuses them: they stay changed.
+                rig.Tab("tabPageEndPs");
+                rig.Click("buttonDetectorsDeleteAll");
+                rig.Menu("loadAllRLCConfigDataFromFileMenuItem");
+                rig.Menu("writeAllDetectorsToRLCMenuItem");
+                Assert.StartsWith("Помилка запису сповіщувачів в RLC #003", rig.Boxes.Last());
+                Assert.True(rig.Form.rlc.Detectors[0].fChanged);
+                Assert.False(rig.DeviceLines.Contains("save detectors"));
+
+                // A .bin file that holds anything but a configuration is not read.
+                using (var file = File.Create(rig.FilePath))
+                    new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { "Object 1" });
+                Assert.Throws<SerializationException>(() => rig.Menu("loadAllRLCConfigDataFromFileMenuItem"));
+                File.Delete(rig.FilePath);
             }
         }
     }
