@@ -1938,7 +1938,7 @@ namespace RLC_Configurator
             // 
             this.endpMenuItemSetGroup.Name = "endpMenuItemSetGroup";
             this.endpMenuItemSetGroup.Text = "Встановити групу";
-            this.endpMenuItemSetGroup.Click += new System.EventHandler(this.endpMenuItemSetGoup_Click);
+            this.endpMenuItemSetGroup.Click += new System.EventHandler(this.endpMenuItemSetGroup_Click);
             // 
             // toolStripSeparator14
             // 

@@ -44,7 +44,7 @@ namespace RLC_Configurator
             endpMenuItemJoinStart.Text = "Прив'язати новий сповіщувач";
          }
        
-         // The group combo is reset to index 0 each time the menu opens. endpMenuItemSetGoup
+         // The group combo is reset to index 0 each time the menu opens. endpMenuItemSetGroup
          // treats index 0 as removing the group.
          comboBoxGroup.SelectedIndex = 0;
       }
@@ -267,7 +267,7 @@ namespace RLC_Configurator
                // after sec_delay ticks.
                StartWaitWindow (null, sec_delay);
                // Необходимо подождать присоединения новых сповещателей
-               result = RLC_ReadPacketAsinc();
+               result = RLC_ReadPacket();
                serial1.Close();
 
                try
@@ -463,7 +463,7 @@ namespace RLC_Configurator
 
       }
 
-      private void endpMenuItemSetGoup_Click(object sender, EventArgs e)
+      private void endpMenuItemSetGroup_Click(object sender, EventArgs e)
       {
          // Если номер группы = 0, то группу удаляем
          byte new_GroupNo = 0;

@@ -911,7 +911,7 @@ namespace RLC_Configurator
 
                             if (bytes_received != null)
                             {
-                                if (Det_N_DiagnositcValuesParse(bytes_received) != 0)
+                                if (Det_N_DiagnosticValuesParse(bytes_received) != 0)
                                 {
                                     throw new Exception("Помилка у відповіді на команду діагностики сповіщувача №" + (i + 1).ToString());
                                 }
@@ -1057,16 +1057,16 @@ namespace RLC_Configurator
         // -------------------------------------------------------------------------
         private void endpMenuItemSetObjName_Click(object sender, EventArgs e)
         {
-            String objName_neW = endpMenuItemObjNameText.Text;
+            String objName_new = endpMenuItemObjNameText.Text;
             int addr = 0;
 
             // Names are cut to at most NAME_LEN - 1 characters, and the cut text is written back
             // to the menu box.
-            if (objName_neW.Length >= Detector_class.NAME_LEN - 1)
+            if (objName_new.Length >= Detector_class.NAME_LEN - 1)
             {
-                objName_neW = objName_neW.Substring(0, Detector_class.NAME_LEN - 1);
+                objName_new = objName_new.Substring(0, Detector_class.NAME_LEN - 1);
             }
-            endpMenuItemObjNameText.Text = objName_neW;
+            endpMenuItemObjNameText.Text = objName_new;
 
             foreach (DataGridViewRow dgRow in gridDetectors.SelectedRows)
             {
@@ -1079,7 +1079,7 @@ namespace RLC_Configurator
                         dgRow.Cells["detObjName"].Value = endpMenuItemObjNameText.Text;
                     }
                     addr = Convert.ToInt16(dgRow.Cells["detAddr"].Value) - 1;
-                    rlc.Detectors[addr].ObjName = objName_neW;
+                    rlc.Detectors[addr].ObjName = objName_new;
                     // fChanged makes the next detector write send this slot.
                     rlc.Detectors[addr].fChanged = true;
                 }

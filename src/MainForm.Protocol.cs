@@ -15,13 +15,13 @@ namespace RLC_Configurator
         //
         // Read rl response line
         //
-        byte[] RLC_ReadPacketAsinc()
+        byte[] RLC_ReadPacket()
             {
 
             DateTime GetTime = DateTime.Now;
 
-            byte[] asinc_buff = new byte[256];
-            int asinc_ind = 0;
+            byte[] raw_buff = new byte[256];
+            int raw_ind = 0;
 
             int data_len = 0;
             byte[] rx_buf = new byte[256];
@@ -42,10 +42,10 @@ namespace RLC_Configurator
                     {
                     b = (byte)serial1.ReadByte();
 
-                    asinc_buff[asinc_ind++] = b;
+                    raw_buff[raw_ind++] = b;
 
                     // 256 raw bytes without a finished frame end the read with null.
-                    if (asinc_ind >= asinc_buff.Length)
+                    if (raw_ind >= raw_buff.Length)
                         {
                         // Overflow
                         return null;
@@ -53,11 +53,11 @@ namespace RLC_Configurator
 
                     if (!f_start)
                         {
-                        if (asinc_ind == 3)
+                        if (raw_ind == 3)
                             {
                             // The header check runs once three bytes are held. On a mismatch the
                             // window slides by one byte, so a start pair at any offset is found.
-                            if (asinc_buff[0] == SOP[0] && asinc_buff[1] == SOP[1])
+                            if (raw_buff[0] == SOP[0] && raw_buff[1] == SOP[1])
                                 {
                                 data_len = b;
                                 f_start = true;
@@ -69,8 +69,8 @@ namespace RLC_Configurator
                                 }
                             else
                                 {
-                                Array.Copy(asinc_buff, 1, asinc_buff, 0, asinc_ind);
-                                asinc_ind--;
+                                Array.Copy(raw_buff, 1, raw_buff, 0, raw_ind);
+                                raw_ind--;
                                 }
                             }
                         }
@@ -81,7 +81,7 @@ namespace RLC_Configurator
                         // is a first copy of the same value.
                         if (b == SOP[0])
                             {
-                            if (f_esc && asinc_buff[asinc_ind - 2] == SOP[0])
+                            if (f_esc && raw_buff[raw_ind - 2] == SOP[0])
                                 {
                                 rx_buf[rx_buf_len++] = b;
                                 f_esc = false;
@@ -93,21 +93,20 @@ namespace RLC_Configurator
                             }
                         else if (b == SOP[1])
                             {
-                            if (f_esc && asinc_buff[asinc_ind - 2] == SOP[1])
+                            if (f_esc && raw_buff[raw_ind - 2] == SOP[1])
                                 {
                                 rx_buf[rx_buf_len++] = b;
                                 f_esc = false;
                                 }
-                            else if (f_esc && asinc_buff[asinc_ind - 2] == SOP[0])
+                            else if (f_esc && raw_buff[raw_ind - 2] == SOP[0])
                                 {
-                                // Packet received completedaly
                                 f_start = false;
                                 // SOP[0] followed by SOP[1] is a new start pair, not data. The
                                 // partial frame is abandoned and the pair is kept at the front, so
                                 // the next byte is read as the new length.
-                                asinc_buff[0] = SOP[0];
-                                asinc_buff[1] = SOP[1];
-                                asinc_ind = 2;
+                                raw_buff[0] = SOP[0];
+                                raw_buff[1] = SOP[1];
+                                raw_ind = 2;
                                 }
                             else
                                 {
@@ -122,10 +121,10 @@ namespace RLC_Configurator
                         // data_len counts raw bytes after the length byte, including doubled SOP
                         // values and the two CRC bytes, so the frame ends once that many bytes
                         // follow the 3-byte header.
-                        if (asinc_ind - 3 >= data_len)
+                        if (raw_ind - 3 >= data_len)
                             {
-                            byte[] full_log_packet = new byte[asinc_ind];
-                            Array.Copy(asinc_buff, full_log_packet, asinc_ind);
+                            byte[] full_log_packet = new byte[raw_ind];
+                            Array.Copy(raw_buff, full_log_packet, raw_ind);
 
                             // The last two unescaped bytes are the CRC, so the returned payload
                             // stops before them.
@@ -165,7 +164,7 @@ namespace RLC_Configurator
 
 
         /// <summary>
-        /// Same framing as RLC_ReadPacketAsinc, but the state (rx, ind, f_start, data_len, payload,
+        /// Same framing as RLC_ReadPacket, but the state (rx, ind, f_start, data_len, payload,
         /// payload_ind) lives in fields, so a frame may span several calls. Each call only drains
         /// bytes already waiting and never blocks. ParserInd 1 sends finished payloads to
         /// RLC_LogPacketParser, 2 to RLC_PacketSniffParser; any other value only logs them.
@@ -235,7 +234,7 @@ namespace RLC_Configurator
                                 }
                             else if (f_esc && rx[ind - 2] == SOP[0])
                                 {
-                                // Packet received completedaly
+                                // A new start pair: the partial frame is abandoned.
                                 f_start = false;
                                 rx[0] = SOP[0];
                                 rx[1] = SOP[1];
@@ -512,7 +511,7 @@ namespace RLC_Configurator
 
             // Overwrites the length byte that ProtocolConvertData left at data[0]. The sent value
             // counts every byte after it, including escape doubles and both CRC bytes, which is
-            // what the reader's "asinc_ind - 3 >= data_len" test expects. Example: a 2-byte
+            // what the reader's "raw_ind - 3 >= data_len" test expects. Example: a 2-byte
             // command with no SOP values in it or in its CRC gives 4.
             buf[2] = (byte)(data.Length - 1);
 
@@ -553,7 +552,7 @@ namespace RLC_Configurator
                 // wait response
                 if (fWaitResponce)
                     {
-                    ret_buf = RLC_ReadPacketAsinc();
+                    ret_buf = RLC_ReadPacket();
                     }
                 }
             catch
@@ -839,7 +838,7 @@ namespace RLC_Configurator
             return 0;
             }
 
-        int Det_N_DiagnositcValuesParse(byte[] buf)
+        int Det_N_DiagnosticValuesParse(byte[] buf)
             {
             // Check length and detector number
             if (buf[0] != (Q_UART_GET_DIAGNOSTIC_DET_N | 0x80) || buf.Length < 10 || buf[1] > RLC_class.DETECTORS_MAX || buf[1] == 0)
