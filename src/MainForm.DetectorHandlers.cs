@@ -158,7 +158,7 @@ namespace RLC_Configurator
             {
                return;
             }
-            // SendSimpleCommandToRLC returns the number of seconds the controller needs, or -1 on
+            // SendSimpleCommandToRLC returns the number of seconds the controller needs, or 0 on
             // failure. For example, a reply of 5 gives a 7-second wait before the diagnostic
             // values are read.
             timeDelayed = timeDelayed + 2;  // Добавить 2 сек. зазора

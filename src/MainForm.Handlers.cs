@@ -293,7 +293,7 @@ namespace RLC_Configurator
             // If the RF channel changed while detectors are joined, a 20 s modal countdown runs
             // before the parameters are sent. The flag is cleared first, so the pause is asked for
             // only once per change.
-            if (fRF_ChannelWasChanged && rlc.GetJoinedDetectorCount() > 0)
+            if (fRF_ChannelWasChanged && rlc.DetectorsGetValidCount() > 0)
             {
                 fRF_ChannelWasChanged = false;
 

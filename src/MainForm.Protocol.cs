@@ -507,7 +507,7 @@ namespace RLC_Configurator
             byte[] buf = new byte[data.Length + 2];
 
             Array.Copy(SOP, buf, SOP.Length);
-            Array.Copy(data, 0, buf, MAGIC.Length, data.Length);
+            Array.Copy(data, 0, buf, SOP.Length, data.Length);
 
             // Overwrites the length byte that ProtocolConvertData left at data[0]. The sent value
             // counts every byte after it, including escape doubles and both CRC bytes, which is

@@ -46,7 +46,6 @@ namespace RLC_Configurator
         readonly private byte COMM_TEST = 0x54;
 
 
-        readonly private byte[] MAGIC = { 0xCB, 0xCE };
         readonly private byte[] SOP = { 0xCB, 0xCE };
         readonly private byte[] CRLF = { (byte)13, (byte)10 };
         private const int RX_BUF_LEN = 256;

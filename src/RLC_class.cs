@@ -65,9 +65,5 @@ namespace RLC_Configurator {
 					cnt++;
 			return cnt;
 		}
-
-		public int GetJoinedDetectorCount() {
-			return DetectorsGetValidCount();
-		}
 	}
 }
