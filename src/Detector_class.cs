@@ -184,7 +184,7 @@ this.LossCounter = 0;
 		}
 
 		public void ClearState() {
-			this.State = 5;
+			this.State = (Byte)STATES.ENDP_STATE_NORM;
 			this.Faults = 0;
 		}
 
@@ -200,7 +200,7 @@ this.LossCounter = 0;
 			int qual = 0;
 
 			SByte rssi = this.RSSI_FromRL;
-			qual = (rssi - -90) /6;
+			qual = (rssi - (int)RF_SENS_LEVELS.SENSITIVITY_LOW) /6;
 
 			if(rssi == 0)
 				return -1;

@@ -513,8 +513,8 @@ namespace RLC_Configurator
             // Type 3 is the manual detector, which cannot be disabled. Type 0 is an empty address.
             if(rlc.Detectors[nAddr-1].Type != 0 && rlc.Detectors[nAddr-1].Type != 3)
             {
-               // ConfStatus 1 marks the detector as disabled. fChanged flags it as modified.
-               rlc.Detectors[nAddr - 1].ConfStatus = 1;
+               // fChanged flags the disabled detector as modified.
+               rlc.Detectors[nAddr - 1].ConfStatus = (byte)Detector_class.CONFIG_STATUS.ENDP_CONF_STATUS_CONF_DISABLED;
                rlc.Detectors[nAddr - 1].fChanged = true;
                DetectorsRefresh();
             }
@@ -544,9 +544,8 @@ namespace RLC_Configurator
             int nAddr = Convert.ToInt16(gridDetectors.SelectedRows[0].Cells["detAddr"].Value.ToString());
             if(rlc.Detectors[nAddr-1].Type != 0)
             {
-               // ConfStatus 2 marks the detector as enabled again. Any occupied address may be
-               // enabled, including a manual one.
-               rlc.Detectors[nAddr-1].ConfStatus = 2;
+               // Any occupied address may be enabled again, including a manual one.
+               rlc.Detectors[nAddr-1].ConfStatus = (byte)Detector_class.CONFIG_STATUS.ENDP_CONF_STATUS_ENABLED;
                rlc.Detectors[nAddr-1].fChanged = true;
                DetectorsRefresh();
             }

@@ -29,11 +29,11 @@ namespace RLC_Configurator
                 // Type > 0 marks an occupied slot. A zero Type blanks the row in both grids.
                 if (rlc.Detectors[i].Type > 0)
                 {
-                    // ConfStatus 1 shows disable.png, loaded from the working directory on every
+                    // A disabled detector shows disable.png, loaded from the working directory on every
                     // refresh, and a missing file makes Image.FromFile throw. Other statuses get a
                     // 1×1 bitmap rather than null, which would show the image column's
                     // placeholder.
-                    if (rlc.Detectors[i].ConfStatus == 1)
+                    if (rlc.Detectors[i].ConfStatus == (byte)Detector_class.CONFIG_STATUS.ENDP_CONF_STATUS_CONF_DISABLED)
                         row.Cells["detIcon"].Value = Image.FromFile("disable.png");
                     else
                         row.Cells["detIcon"].Value = new Bitmap(1, 1);

@@ -20,11 +20,11 @@ namespace RLC_Configurator
 
             DateTime GetTime = DateTime.Now;
 
-            byte[] raw_buff = new byte[256];
+            byte[] raw_buff = new byte[RX_BUF_LEN];
             int raw_ind = 0;
 
             int data_len = 0;
-            byte[] rx_buf = new byte[256];
+            byte[] rx_buf = new byte[RX_BUF_LEN];
             int rx_buf_len = 0;
             int payload_len;
 
@@ -329,13 +329,13 @@ namespace RLC_Configurator
 
             switch (data[2])
                 {
-                case 0x04:              // New SIN sended
+                case RF_Q_BEACON:              // New SIN sended
                     // Trailing spaces pad names to 14 characters, the width of "BEACON_RET: Ok",
                     // so the columns line up.
                     event_name = "BEACON        ";
 
                     break;
-                case 0x05:              // Responce to beacon
+                case RF_Q_BEACON_RET:              // Responce to beacon
                     if (data[3] == 0)
                         event_name = "BEACON_RET: Ok";
                     else if (data[3] == 1)
@@ -349,15 +349,15 @@ namespace RLC_Configurator
                     str_lqi = "";
                     str_attemp = "";
                     break;
-                case 0x0d:              // Event
+                case RF_Q_EVENT:              // Event
                     event_name = "EVENT         ";
 
                     break;
-                case 0x0F:              // PING
+                case RF_Q_PING:              // PING
                     event_name = "PING          ";
 
                     break;
-                case 0x10:              // PING responce
+                case RF_Q_PING_RET:              // PING responce
                     event_name = "PING_RET ";
 
                     str_rssi = "";
@@ -365,15 +365,15 @@ namespace RLC_Configurator
                     str_attemp = "";
                     break;
 
-                case 0x70:              // NET_ADDR_LOST
-                    if (data[3] == 1) event_name = "RLC: ADDR LOST";
-                    if (data[3] == 2) event_name = "RLC: ----START CYCLE----";
-                    if (data[3] == 3) event_name = "RLC: RX_INTERRUPT";
+                case RLC_EVENT:              // NET_ADDR_LOST
+                    if (data[3] == RLC_EVENT_ENDP_LOST) event_name = "RLC: ADDR LOST";
+                    if (data[3] == RLC_EVENT_START_CYCLE) event_name = "RLC: ----START CYCLE----";
+                    if (data[3] == RLC_EVENT_RX_PACKET_INT) event_name = "RLC: RX_INTERRUPT";
                     str_rssi = "";
                     str_lqi = "";
                     str_attemp = "";
                     break;
-                case 0x71:              // RLC Event
+                case RLC_DEBUG_EVENT:              // RLC Event
                     if (data[3] == 0) event_name = "RLC DEBUG EVENT: RX NO ERROR";
                     if (data[3] == 1) event_name = "RLC DEBUG EVENT: RX ERROR 1";
                     if (data[3] == 2) event_name = "RLC DEBUG EVENT: RX ERROR 2";
@@ -383,7 +383,7 @@ namespace RLC_Configurator
                     str_lqi = "";
                     str_attemp = "";
                     break;
-                case 0x72:              // Rx interrupt state
+                case RLC_RX_INTERRUPT:              // Rx interrupt state
                     if (data[3] == 0) event_name = "RLC RX INT: Ok";
                     if (data[3] == 1) event_name = "RLC RX INT: Error: TIMEOUT";
                     if (data[3] == 2) event_name = "RLC RX INT: Error: RXNUMBER  = 0";
@@ -1105,8 +1105,8 @@ namespace RLC_Configurator
             // Object Name
             string objname = "";
 
-            // At most 15 characters, leaving room for a zero byte.
-            if (det.ObjName.Length >= 16) objname = det.ObjName.Substring(0, 15);
+            // At most NAME_LEN - 1 characters, leaving room for a zero byte.
+            if (det.ObjName.Length >= Detector_class.NAME_LEN) objname = det.ObjName.Substring(0, Detector_class.NAME_LEN - 1);
             else objname = det.ObjName;
 
             byte[] objname_b = Encoding.GetEncoding(1251).GetBytes(objname);

@@ -121,8 +121,8 @@ namespace RLC_Configurator
         int RxBufInd = 0;
         int test_id = 1;
         
-        private byte[] rx = new byte[256];
-        private byte[] payload = new byte[256];
+        private byte[] rx = new byte[RX_BUF_LEN];
+        private byte[] payload = new byte[RX_BUF_LEN];
 
         int packets = 0;
         int ind = 0;
