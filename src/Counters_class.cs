@@ -16,9 +16,7 @@ namespace RLC_Configurator {
 		public UInt32 TotalTime { get; set; }
 
 		public override string ToString() {
-			string st = "";
-
-			return st;
+			return "";
 		}
 
 		public Counters_class() {

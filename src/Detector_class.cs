@@ -210,7 +210,7 @@ this.LossCounter = 0;
 			if(qual > 10)
 				qual = 10;
 
-			return (int)qual;
+			return qual;
 		}
 
 

@@ -446,16 +446,14 @@ namespace RLC_Configurator
          byte[] TxPacket = new byte[1];
          TxPacket[0] = Q_UART_RLC_CLR_CONFIG_MODE;
          // The reply to the mode change is not checked.
-         RLC_SendPacket(TxPacket, true, 200)
-            ;
+         RLC_SendPacket(TxPacket, true, 200);
       }
 
       private void menuItemRLC_SetConfigMode_Click(object sender, EventArgs e)
       {
          byte[] TxPacket = new byte[1];
          TxPacket[0] = Q_UART_RLC_SET_CONFIG_MODE;
-         RLC_SendPacket(TxPacket, true, 200)
-            ;
+         RLC_SendPacket(TxPacket, true, 200);
       }
 
       private void timer2_Tick(object sender, EventArgs e)

@@ -38,47 +38,47 @@ namespace RLC_Configurator
                     else
                         row.Cells["detIcon"].Value = new Bitmap(1, 1);
 
-                    row.Cells["detActive"].Value = (rlc.Detectors[i].fExist);
+                    row.Cells["detActive"].Value = rlc.Detectors[i].fExist;
                     // Group 0 is shown as blank.
                     row.Cells["detGroup"].Value = (rlc.Detectors[i].Fire2FromGroupNo > 0) ? rlc.Detectors[i].Fire2FromGroupNo.ToString() : "";
-                    row.Cells["detVersion"].Value = (rlc.Detectors[i].GetVersionString());
+                    row.Cells["detVersion"].Value = rlc.Detectors[i].GetVersionString();
                     // The ID is shown in hex here but as a plain number in gridEndp.
-                    row.Cells["detID"].Value = ((rlc.Detectors[i].ID).ToString("X"));
-                    row.Cells["detDevName"].Value = ((rlc.Detectors[i].DevName));
-                    row.Cells["detObjName"].Value = ((rlc.Detectors[i].ObjName));
-                    row.Cells["detState"].Value = (rlc.Detectors[i].GetStateString());
+                    row.Cells["detID"].Value = rlc.Detectors[i].ID.ToString("X");
+                    row.Cells["detDevName"].Value = rlc.Detectors[i].DevName;
+                    row.Cells["detObjName"].Value = rlc.Detectors[i].ObjName;
+                    row.Cells["detState"].Value = rlc.Detectors[i].GetStateString();
 
                     // A CurLevel of 0 is taken as no measurement, so smoke, temperature and drift
                     // stay blank.
                     if (rlc.Detectors[i].CurLevel > 0)
                     {
-                        row.Cells["detSmoke"].Value = (rlc.Detectors[i].GetSmokePercent());
-                        row.Cells["detTemp"].Value = (rlc.Detectors[i].TempC);
-                        row.Cells["detDrift"].Value = (rlc.Detectors[i].GetDriftPercent());
+                        row.Cells["detSmoke"].Value = rlc.Detectors[i].GetSmokePercent();
+                        row.Cells["detTemp"].Value = rlc.Detectors[i].TempC;
+                        row.Cells["detDrift"].Value = rlc.Detectors[i].GetDriftPercent();
                     }
                     else
                     {
-                        row.Cells["detSmoke"].Value = ("");
-                        row.Cells["detTemp"].Value = ("");
-                        row.Cells["detDrift"].Value = ("");
+                        row.Cells["detSmoke"].Value = "";
+                        row.Cells["detTemp"].Value = "";
+                        row.Cells["detDrift"].Value = "";
                     }
 
-                    row_2.Cells["endpType"].Value = ((rlc.Detectors[i].Type));
-                    row_2.Cells["endpID"].Value = ((rlc.Detectors[i].ID));
-                    row_2.Cells["endpDevName"].Value = ((rlc.Detectors[i].DevName));
+                    row_2.Cells["endpType"].Value = rlc.Detectors[i].Type;
+                    row_2.Cells["endpID"].Value = rlc.Detectors[i].ID;
+                    row_2.Cells["endpDevName"].Value = rlc.Detectors[i].DevName;
 
-                    row_2.Cells["endpLossCount"].Value = ((rlc.Detectors[i].LossCounter));
-                    row_2.Cells["endpNormLevel"].Value = ((rlc.Detectors[i].NormLevel));
-                    row_2.Cells["endpFireLevel"].Value = ((rlc.Detectors[i].FireLevel));
-                    row_2.Cells["endpDriftLevel"].Value = ((rlc.Detectors[i].DriftLevel));
-                    row_2.Cells["endpCurLevel"].Value = ((rlc.Detectors[i].CurLevel));
-                    row_2.Cells["endpDriftFactor"].Value = ((rlc.Detectors[i].DriftFactor));
-                    row_2.Cells["endpVbat"].Value = ((rlc.Detectors[i].GetVbatString()));
-                    row_2.Cells["endpRbat"].Value = ((rlc.Detectors[i].GetRbatString()));
+                    row_2.Cells["endpLossCount"].Value = rlc.Detectors[i].LossCounter;
+                    row_2.Cells["endpNormLevel"].Value = rlc.Detectors[i].NormLevel;
+                    row_2.Cells["endpFireLevel"].Value = rlc.Detectors[i].FireLevel;
+                    row_2.Cells["endpDriftLevel"].Value = rlc.Detectors[i].DriftLevel;
+                    row_2.Cells["endpCurLevel"].Value = rlc.Detectors[i].CurLevel;
+                    row_2.Cells["endpDriftFactor"].Value = rlc.Detectors[i].DriftFactor;
+                    row_2.Cells["endpVbat"].Value = rlc.Detectors[i].GetVbatString();
+                    row_2.Cells["endpRbat"].Value = rlc.Detectors[i].GetRbatString();
 
-                    row.Cells["detRSSIFromRL"].Value = (rlc.Detectors[i].RSSI_FromRL.ToString());
-                    row.Cells["detRSSIToRL"].Value = (rlc.Detectors[i].RSSI_ToRL.ToString());
-                    row.Cells["detLossCounter"].Value = (rlc.Detectors[i].LossCounter);
+                    row.Cells["detRSSIFromRL"].Value = rlc.Detectors[i].RSSI_FromRL.ToString();
+                    row.Cells["detRSSIToRL"].Value = rlc.Detectors[i].RSSI_ToRL.ToString();
+                    row.Cells["detLossCounter"].Value = rlc.Detectors[i].LossCounter;
 
                     int qual;
                     qual = rlc.Detectors[i].GetRFQuality();
@@ -87,12 +87,12 @@ namespace RLC_Configurator
                     // refresh.
                     if (qual < 0)
                     {
-                        row.Cells["detRFQuality"].Value = ("");
+                        row.Cells["detRFQuality"].Value = "";
                         row.Cells["detRFQuality"].Style.BackColor = row.Cells["detRSSIToRL"].Style.BackColor;
                     }
                     else
                     {
-                        row.Cells["detRFQuality"].Value = (qual.ToString());
+                        row.Cells["detRFQuality"].Value = qual.ToString();
                         // Quality 0–2 is pink, 3–5 is yellow, and 6 or above is green.
                         if (qual <= 2)
                             row.Cells["detRFQuality"].Style.BackColor = Color.LightPink;
@@ -104,35 +104,35 @@ namespace RLC_Configurator
                 }
                 else
                 {
-                    row.Cells["detIcon"].Value = (new Bitmap(1, 1));
-                    row.Cells["detActive"].Value = (false);
-                    row.Cells["detGroup"].Value = ("");
-                    row.Cells["detVersion"].Value = ("");
-                    row.Cells["detID"].Value = ("");
-                    row.Cells["detDevName"].Value = ("");
-                    row.Cells["detObjName"].Value = ("");
-                    row.Cells["detState"].Value = ("");
-                    row.Cells["detSmoke"].Value = ("");
-                    row.Cells["detTemp"].Value = ("");
-                    row.Cells["detDrift"].Value = ("");
+                    row.Cells["detIcon"].Value = new Bitmap(1, 1);
+                    row.Cells["detActive"].Value = false;
+                    row.Cells["detGroup"].Value = "";
+                    row.Cells["detVersion"].Value = "";
+                    row.Cells["detID"].Value = "";
+                    row.Cells["detDevName"].Value = "";
+                    row.Cells["detObjName"].Value = "";
+                    row.Cells["detState"].Value = "";
+                    row.Cells["detSmoke"].Value = "";
+                    row.Cells["detTemp"].Value = "";
+                    row.Cells["detDrift"].Value = "";
 
-                    row_2.Cells["endpType"].Value = ("");
-                    row_2.Cells["endpID"].Value = ("");
-                    row_2.Cells["endpDevName"].Value = ("");
+                    row_2.Cells["endpType"].Value = "";
+                    row_2.Cells["endpID"].Value = "";
+                    row_2.Cells["endpDevName"].Value = "";
 
-                    row_2.Cells["endpLossCount"].Value = ("");
-                    row_2.Cells["endpNormLevel"].Value = ("");
-                    row_2.Cells["endpFireLevel"].Value = ("");
-                    row_2.Cells["endpDriftLevel"].Value = ("");
-                    row_2.Cells["endpCurLevel"].Value = ("");
-                    row_2.Cells["endpDriftFactor"].Value = ("");
-                    row_2.Cells["endpVbat"].Value = ("");
-                    row_2.Cells["endpRbat"].Value = ("");
+                    row_2.Cells["endpLossCount"].Value = "";
+                    row_2.Cells["endpNormLevel"].Value = "";
+                    row_2.Cells["endpFireLevel"].Value = "";
+                    row_2.Cells["endpDriftLevel"].Value = "";
+                    row_2.Cells["endpCurLevel"].Value = "";
+                    row_2.Cells["endpDriftFactor"].Value = "";
+                    row_2.Cells["endpVbat"].Value = "";
+                    row_2.Cells["endpRbat"].Value = "";
 
-                    row.Cells["detRSSIFromRL"].Value = ("");
-                    row.Cells["detRSSIToRL"].Value = ("");
-                    row.Cells["detLossCounter"].Value = ("");
-                    row.Cells["detRFQuality"].Value = ("");
+                    row.Cells["detRSSIFromRL"].Value = "";
+                    row.Cells["detRSSIToRL"].Value = "";
+                    row.Cells["detLossCounter"].Value = "";
+                    row.Cells["detRFQuality"].Value = "";
                     row.Cells["detRFQuality"].Style.BackColor = row.Cells["detRSSIToRL"].Style.BackColor;
                 }
             }
@@ -163,13 +163,13 @@ namespace RLC_Configurator
                 if (rlc.Detectors[i].Type > 0)
                 {
                     // The address column shows the 1-based slot number used on the wire.
-                    row.Cells["cnAddr"].Value = (i + 1);
-                    row.Cells["cnDevName"].Value = (rlc.Detectors[i].DevName);
-                    row.Cells["cnObjName"].Value = (rlc.Detectors[i].ObjName);
-                    row.Cells["cnFire"].Value = (rlc.Counters[i].FireCounter);
-                    row.Cells["cnAlarm"].Value = (rlc.Counters[i].AlarmCounter);
-                    row.Cells["cnTest"].Value = (rlc.Counters[i].TestCounter);
-                    row.Cells["cnLost"].Value = (rlc.Counters[i].LostCounter);
+                    row.Cells["cnAddr"].Value = i + 1;
+                    row.Cells["cnDevName"].Value = rlc.Detectors[i].DevName;
+                    row.Cells["cnObjName"].Value = rlc.Detectors[i].ObjName;
+                    row.Cells["cnFire"].Value = rlc.Counters[i].FireCounter;
+                    row.Cells["cnAlarm"].Value = rlc.Counters[i].AlarmCounter;
+                    row.Cells["cnTest"].Value = rlc.Counters[i].TestCounter;
+                    row.Cells["cnLost"].Value = rlc.Counters[i].LostCounter;
 
                     UInt32 time;
                     time = rlc.Counters[i].FireTime;
@@ -190,18 +190,18 @@ namespace RLC_Configurator
                 }
                 else
                 {
-                    row.Cells["cnAddr"].Value = ("");
-                    row.Cells["cnDevName"].Value = ("");
-                    row.Cells["cnObjName"].Value = ("");
-                    row.Cells["cnFire"].Value = ("");
-                    row.Cells["cnAlarm"].Value = ("");
-                    row.Cells["cnTest"].Value = ("");
-                    row.Cells["cnLost"].Value = ("");
-                    row.Cells["cnFireTime"].Value = ("");
-                    row.Cells["cnAlarmTime"].Value = ("");
-                    row.Cells["cnTestTime"].Value = ("");
-                    row.Cells["cnLostTime"].Value = ("");
-                    row.Cells["cnTotalTime"].Value = ("");
+                    row.Cells["cnAddr"].Value = "";
+                    row.Cells["cnDevName"].Value = "";
+                    row.Cells["cnObjName"].Value = "";
+                    row.Cells["cnFire"].Value = "";
+                    row.Cells["cnAlarm"].Value = "";
+                    row.Cells["cnTest"].Value = "";
+                    row.Cells["cnLost"].Value = "";
+                    row.Cells["cnFireTime"].Value = "";
+                    row.Cells["cnAlarmTime"].Value = "";
+                    row.Cells["cnTestTime"].Value = "";
+                    row.Cells["cnLostTime"].Value = "";
+                    row.Cells["cnTotalTime"].Value = "";
                 }
             }
         }

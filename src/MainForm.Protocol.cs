@@ -739,19 +739,15 @@ namespace RLC_Configurator
 
             rlc.Detectors[ind].Type = (ushort)val;
 
-            val = buf[4];
-            rlc.Detectors[ind].Version = (ushort)val;
+            rlc.Detectors[ind].Version = buf[4];
 
-            val = (uint)(buf[5] + (((uint)buf[6]) << 8) + (((uint)buf[7]) << 16) + (((uint)buf[8]) << 24));
-            rlc.Detectors[ind].ID = val;
+            rlc.Detectors[ind].ID = (uint)(buf[5] + (buf[6] << 8) + (buf[7] << 16) + (buf[8] << 24));
 
             // Day, month and year-2000 sit at bytes 9..11, with the time fixed to noon. Bytes that
             // form no valid date throw ArgumentOutOfRangeException.
-            DateTime date = new DateTime(buf[11] + 2000, buf[10], buf[9], 12, 0, 0);
-            rlc.Detectors[ind].DateProd = date;
+            rlc.Detectors[ind].DateProd = new DateTime(buf[11] + 2000, buf[10], buf[9], 12, 0, 0);
 
-            val = (uint)(buf[12] + (((uint)buf[13]) << 8));
-            rlc.Detectors[ind].CfgReg = (ushort)val;
+            rlc.Detectors[ind].CfgReg = (ushort)(buf[12] + (buf[13] << 8));
 
             for (int i = 0; i < Detector_class.SPEC_DATA_LEN; i++)
                 {
@@ -763,17 +759,13 @@ namespace RLC_Configurator
 
             // NormLevel to DriftLevel are 16-bit little-endian words inside the spec data (bytes
             // 14..21), not separate fields.
-            val = (uint)(buf[14] + (((uint)buf[15]) << 8));
-            rlc.Detectors[ind].NormLevel = (ushort)val;
+            rlc.Detectors[ind].NormLevel = (ushort)(buf[14] + (buf[15] << 8));
 
-            val = (uint)(buf[16] + (((uint)buf[17]) << 8));
-            rlc.Detectors[ind].PreFireLevel = (ushort)val;
+            rlc.Detectors[ind].PreFireLevel = (ushort)(buf[16] + (buf[17] << 8));
 
-            val = (uint)(buf[18] + (((uint)buf[19]) << 8));
-            rlc.Detectors[ind].FireLevel = (ushort)val;
+            rlc.Detectors[ind].FireLevel = (ushort)(buf[18] + (buf[19] << 8));
 
-            val = (uint)(buf[20] + (((uint)buf[21]) << 8));
-            rlc.Detectors[ind].DriftLevel = (ushort)val;
+            rlc.Detectors[ind].DriftLevel = (ushort)(buf[20] + (buf[21] << 8));
 
             string dev_name = "";
             switch (rlc.Detectors[ind].Type)
@@ -808,32 +800,23 @@ namespace RLC_Configurator
 
             // Four 16-bit counters at bytes 2..9, then five 32-bit little-endian times at 10..29.
             // Example: 0x34, 0x12 gives 0x1234 = 4660.
-            uint val = (uint)(buf[2] + (((uint)buf[3]) << 8));
-            rlc.Counters[ind].TestCounter = (ushort)val;
+            rlc.Counters[ind].TestCounter = (ushort)(buf[2] + (buf[3] << 8));
 
-            val = (uint)(buf[4] + (((uint)buf[5]) << 8));
-            rlc.Counters[ind].FireCounter = (ushort)val;
+            rlc.Counters[ind].FireCounter = (ushort)(buf[4] + (buf[5] << 8));
 
-            val = (uint)(buf[6] + (((uint)buf[7]) << 8));
-            rlc.Counters[ind].AlarmCounter = (ushort)val;
+            rlc.Counters[ind].AlarmCounter = (ushort)(buf[6] + (buf[7] << 8));
 
-            val = (uint)(buf[8] + (((uint)buf[9]) << 8));
-            rlc.Counters[ind].LostCounter = (ushort)val;
+            rlc.Counters[ind].LostCounter = (ushort)(buf[8] + (buf[9] << 8));
 
-            val = (uint)(buf[10] + (((uint)buf[11]) << 8) + (((uint)buf[12]) << 16) + (((uint)buf[13]) << 24));
-            rlc.Counters[ind].TestTime = val;
+            rlc.Counters[ind].TestTime = (uint)(buf[10] + (buf[11] << 8) + (buf[12] << 16) + (buf[13] << 24));
 
-            val = (uint)(buf[14] + (((uint)buf[15]) << 8) + (((uint)buf[16]) << 16) + (((uint)buf[17]) << 24));
-            rlc.Counters[ind].FireTime = val;
+            rlc.Counters[ind].FireTime = (uint)(buf[14] + (buf[15] << 8) + (buf[16] << 16) + (buf[17] << 24));
 
-            val = (uint)(buf[18] + (((uint)buf[19]) << 8) + (((uint)buf[20]) << 16) + (((uint)buf[21]) << 24));
-            rlc.Counters[ind].AlarmTime = val;
+            rlc.Counters[ind].AlarmTime = (uint)(buf[18] + (buf[19] << 8) + (buf[20] << 16) + (buf[21] << 24));
 
-            val = (uint)(buf[22] + (((uint)buf[23]) << 8) + (((uint)buf[24]) << 16) + (((uint)buf[25]) << 24));
-            rlc.Counters[ind].LostTime = val;
+            rlc.Counters[ind].LostTime = (uint)(buf[22] + (buf[23] << 8) + (buf[24] << 16) + (buf[25] << 24));
 
-            val = (uint)(buf[26] + (((uint)buf[27]) << 8) + (((uint)buf[28]) << 16) + (((uint)buf[29]) << 24));
-            rlc.Counters[ind].TotalTime = val;
+            rlc.Counters[ind].TotalTime = (uint)(buf[26] + (buf[27] << 8) + (buf[28] << 16) + (buf[29] << 24));
 
             return 0;
             }
@@ -846,30 +829,22 @@ namespace RLC_Configurator
 
             int ind = buf[1] - 1;
 
-            uint val = (uint)(buf[2]);
-            rlc.Detectors[ind].State = (byte)val;
+            rlc.Detectors[ind].State = buf[2];
 
-            val = (uint)(buf[3]);
-            rlc.Detectors[ind].Faults = (byte)val;
+            rlc.Detectors[ind].Faults = buf[3];
 
-            val = (uint)(buf[4] + (((uint)buf[5]) << 8));
-            rlc.Detectors[ind].NativeDevFault = (ushort)val;
+            rlc.Detectors[ind].NativeDevFault = (ushort)(buf[4] + (buf[5] << 8));
 
-            val = (uint)(buf[6] + (((uint)buf[7]) << 8));
-            rlc.Detectors[ind].Dark = (ushort)val;
+            rlc.Detectors[ind].Dark = (ushort)(buf[6] + (buf[7] << 8));
 
-            val = (uint)(buf[8] + (((uint)buf[9]) << 8));
-            rlc.Detectors[ind].CurLevel = (ushort)val;
+            rlc.Detectors[ind].CurLevel = (ushort)(buf[8] + (buf[9] << 8));
 
             // Signed: 0xFF, 0xFF gives -1.
-            short val2 = (short)(buf[10] + buf[11] * 0x100);
-            rlc.Detectors[ind].DriftFactor = val2;
+            rlc.Detectors[ind].DriftFactor = (short)(buf[10] + buf[11] * 0x100);
 
-            val = (uint)(buf[12] + (((uint)buf[13]) << 8));
-            rlc.Detectors[ind].VBat = (ushort)val;
+            rlc.Detectors[ind].VBat = (ushort)(buf[12] + (buf[13] << 8));
 
-            val = (uint)(buf[14] + (((uint)buf[15]) << 8));
-            rlc.Detectors[ind].VBatLoad = (ushort)val;
+            rlc.Detectors[ind].VBatLoad = (ushort)(buf[14] + (buf[15] << 8));
 
             // By the RLC_Refresh formula, 25601 = 0x6401 shows as v1.00 (build 1). Byte 28 is read
             // as the loss counter only for later versions.

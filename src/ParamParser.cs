@@ -36,11 +36,8 @@ namespace RLC_Configurator
 
 		public int Parse(byte[] buf, RLC_class rlc)
 		{
-			int res;
 			int len = buf.Length;
-			UInt32 _u32;
 
-			res = 0;
 			// 72 bytes, 74 with the loss time that versions above 0x6401 add
 			if (len < 72 || (len < 74 && (buf[7] + (buf[8] << 8)) > 0x6401))
 			{
@@ -48,55 +45,33 @@ namespace RLC_Configurator
 				return -1;
 			}
 
-			_u32 = (UInt32)(buf[1] + (buf[2] << 8));
-			rlc.Type = (UInt16)_u32;
-			_u32 = (UInt32)(buf[3] + (buf[4] << 8) + (buf[5] << 16) + (buf[6] << 24));
-			rlc.ID = _u32;
-			_u32 = (UInt32)(buf[7] + (buf[8] << 8));
-			rlc.SW_Version = (UInt16)_u32;
-			_u32 = (UInt32)(buf[9] + (buf[10] << 8));
-			rlc.HW_Version = (UInt16)_u32;
-			DateTime dt = new DateTime(2000 + buf[13], buf[12], buf[11]);
-			rlc.DateProd = dt;
-			string devName = Encoding.ASCII.GetString(buf, 14, 16);
-			rlc.DevName = devName;
-			_u32 = (UInt32)(buf[30] + (buf[31] << 8));
-			rlc.ProdControl = (UInt16)_u32;
-			_u32 = (UInt32)(buf[32] + (buf[33] << 8) + (buf[34] << 16) + (buf[35] << 24));
-			rlc.NetID = _u32;
-			_u32 = (UInt32)(buf[36] + (buf[37] << 8));
-			rlc.rf_Freq = (UInt16)_u32;
-			_u32 = (UInt32)buf[38];
-			rlc.rf_Channel = (byte)_u32;
-			_u32 = (UInt32)buf[39];
-			rlc.ChType = (byte)_u32;
-			_u32 = (UInt32)buf[40];
-			rlc.rf_Addr = (byte)_u32;
-			_u32 = (UInt32)buf[41];
-			rlc.EndP_AddrOffset = (byte)_u32;
-			_u32 = (UInt32)(buf[42] + (buf[43] << 8));
-			rlc.EndP_Sniff_Period = (UInt16)_u32;
-			_u32 = (UInt32)(buf[44] + (buf[45] << 8));
-			rlc.EndP_CfgRegDefault = (UInt16)_u32;
-			_u32 = (UInt32)(buf[46] + (buf[47] << 8));
-			rlc.EndP_OptionsDefault = (UInt16)_u32;
-			_u32 = (UInt32)(buf[48] + (buf[49] << 8));
-			rlc.Feauteres = (UInt16)_u32;
-			string ObjName = Encoding.GetEncoding(1251).GetString(buf, 50, NAME_LEN_MAX);
-			rlc.ObjName = ObjName;
-			DateTime d_mod = new DateTime(2000 + buf[71], buf[70], buf[69], buf[68], buf[67], buf[66]);
-			rlc.LastDateChange = d_mod;
+			rlc.Type = (UInt16)(buf[1] + (buf[2] << 8));
+			rlc.ID = (UInt32)(buf[3] + (buf[4] << 8) + (buf[5] << 16) + (buf[6] << 24));
+			rlc.SW_Version = (UInt16)(buf[7] + (buf[8] << 8));
+			rlc.HW_Version = (UInt16)(buf[9] + (buf[10] << 8));
+			rlc.DateProd = new DateTime(2000 + buf[13], buf[12], buf[11]);
+			rlc.DevName = Encoding.ASCII.GetString(buf, 14, 16);
+			rlc.ProdControl = (UInt16)(buf[30] + (buf[31] << 8));
+			rlc.NetID = (UInt32)(buf[32] + (buf[33] << 8) + (buf[34] << 16) + (buf[35] << 24));
+			rlc.rf_Freq = (UInt16)(buf[36] + (buf[37] << 8));
+			rlc.rf_Channel = buf[38];
+			rlc.ChType = buf[39];
+			rlc.rf_Addr = buf[40];
+			rlc.EndP_AddrOffset = buf[41];
+			rlc.EndP_Sniff_Period = (UInt16)(buf[42] + (buf[43] << 8));
+			rlc.EndP_CfgRegDefault = (UInt16)(buf[44] + (buf[45] << 8));
+			rlc.EndP_OptionsDefault = (UInt16)(buf[46] + (buf[47] << 8));
+			rlc.Feauteres = (UInt16)(buf[48] + (buf[49] << 8));
+			rlc.ObjName = Encoding.GetEncoding(1251).GetString(buf, 50, NAME_LEN_MAX);
+			rlc.LastDateChange = new DateTime(2000 + buf[71], buf[70], buf[69], buf[68], buf[67], buf[66]);
 
 			if (rlc.SW_Version > 0x6401)
 			{
-				_u32 = (UInt32)(buf[72] + (buf[73] << 8));
-				rlc.Endp_LossDefTime = (UInt16)_u32;
+				rlc.Endp_LossDefTime = (UInt16)(buf[72] + (buf[73] << 8));
 			}
 
-
-
-			return res;
-}
+			return 0;
+		}
 		public uint ConvertToU32(string s)
 		{
 			if (s=="") return 0;
